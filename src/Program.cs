@@ -2,6 +2,7 @@ using System;
 using Saxon.Api;
 using System.Xml;
 using System.Reflection;
+using System.IO;
 
 namespace SaxonicaXSLTTransformer
 {
@@ -30,11 +31,9 @@ namespace SaxonicaXSLTTransformer
 
 				string location = Assembly.GetExecutingAssembly().Location;
 
-				// Paths are built by cutting the assembly path at its last backslash, so they
-				// assume Windows-style separators.
-				string xsltFile = location.Substring(0, location.LastIndexOf('\\')) + "\\Saxonica Resources\\XSLT file.xslt";
-				string inputFile = location.Substring(0, location.LastIndexOf('\\')) + "\\Saxonica Resources\\Input XML.xml";
-				string outputFile = location.Substring(0, location.LastIndexOf('\\')) + "\\Saxonica Resources\\HTML Output.html";
+				string xsltFile = Path.Combine(Path.GetDirectoryName(location), "Saxonica Resources", "XSLT file.xslt");
+				string inputFile = Path.Combine(Path.GetDirectoryName(location), "Saxonica Resources", "Input XML.xml");
+				string outputFile = Path.Combine(Path.GetDirectoryName(location), "Saxonica Resources", "HTML Output.html");
 
 				xsltDoc.Load(xsltFile);
 
