@@ -52,8 +52,14 @@ namespace SaxonicaXSLTTransformer
 				transform.RecoveryPolicy = Saxon.Api.RecoveryPolicy.RecoverWithWarnings;
 
 				// Run Transformation
-				transform.Run(serializer);
-				serializer.Close();
+				try
+				{
+					transform.Run(serializer);
+				}
+				finally
+				{
+					serializer.Close();
+				}
 				Console.WriteLine("Please check for the errors present in: " + outputFile);
 			}
 			catch (Exception e)
